@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Same finish handling for triggers tagged "freezfreetime", without a coin reward.
+/// </summary>
+public class endfreezfreeTime : MonoBehaviour {
+
+	public GameObject Hud;
+
+
+
+
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+	void OnTriggerEnter(Collider col)
+	{
+		print ("frezzfreetime");
+		if(col.gameObject.tag == "freezfreetime")
+		{
+			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionZ|RigidbodyConstraints.FreezePositionY;
+			GamePlayManager.iscomplete=true;
+			// Compares the free-mode level against the "levels" key, so progress here is kept
+			// under the other mode's key.
+			if(uiManager.lvlfree >PlayerPrefs.GetInt("levels"))
+			{
+				PlayerPrefs.SetInt ("levels" , uiManager.lvlfree);
+			}
+			Time.timeScale=0.0001f;
+			Hud.SetActive(false);
+		}
+	}
+}

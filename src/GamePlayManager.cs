@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.Events;
 
 public class GamePlayManager : MonoBehaviour {

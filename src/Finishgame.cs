@@ -14,6 +14,8 @@ public class Finishgame : MonoBehaviour {
     {
         if (other.gameObject.tag == "newplayer") //if we collide with the exit collider
         {
+            Levelcomplete.SetActive(true);
+            Hud.SetActive(false);
         }
     }
 

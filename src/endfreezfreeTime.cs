@@ -29,11 +29,9 @@ public class endfreezfreeTime : MonoBehaviour {
 		{
 			GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionZ|RigidbodyConstraints.FreezePositionY;
 			GamePlayManager.iscomplete=true;
-			// Compares the free-mode level against the "levels" key, so progress here is kept
-			// under the other mode's key.
-			if(uiManager.lvlfree >PlayerPrefs.GetInt("levels"))
+			if(uiManager.lvlfree >PlayerPrefs.GetInt("levelsfree"))
 			{
-				PlayerPrefs.SetInt ("levels" , uiManager.lvlfree);
+				PlayerPrefs.SetInt ("levelsfree" , uiManager.lvlfree);
 			}
 			Time.timeScale=0.0001f;
 			Hud.SetActive(false);

@@ -12,6 +12,7 @@ static class Scenes
     {
         if (index == 0) Splash();
         else if (index == 1) Menu();
+        else if (index == 2 || index == 3) Level(index == 3);
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
@@ -92,5 +93,96 @@ static class Scenes
         var unlockFree = Obj("Levelunlockfreetime").AddComponent<Levelunlockfreetime>();
         unlockFree.LevelsToUnlock = career;
         unlockFree.LevelsToUnlocksfree = free;
+    }
+
+    /// <summary>A career level (scene 2) or a free level (scene 3): the same objects but for the few that differ.</summary>
+    static void Level(bool free)
+    {
+        var gm = Obj("GamePlayManager").AddComponent<GamePlayManager>();
+        var hud = gm.Hud = Obj("Hud");
+        gm.Tmr = Label("Tmr", hud);
+        gm.TotalCoins = Label("TotalCoins", hud);
+        var fuel = Obj("Fuel", hud).AddComponent<Image>();
+        gm.GameOver = Obj("GameOver", active: false);
+        gm.failedtext = Label("failedtext", gm.GameOver);
+        gm.GamePause = Obj("GamePause", active: false);
+        gm.Levelcomplete = Obj("Levelcomplete", active: false);
+        gm.RateUs_panel = Obj("RateUs_panel", active: false);
+        Buttons("pause Gameover", hud, gm);
+        Buttons("Restart Mainmenu", gm.GameOver, gm);
+        Buttons("Resume Restart Mainmenu", gm.GamePause, gm);
+        Buttons((free ? "isNextfreelevel" : "Next") + " Restart Mainmenu rate_us RateUs CrazyCargo HillCoachBus MegaCoachBus OffraodMetroBus TukTukAuto USArmyRealDriver", gm.Levelcomplete, gm);
+        Buttons("yesrate no_rate", gm.RateUs_panel, gm);
+        gm.lvls = gm.freelvls = Enumerable.Range(1, 10).Select(n => Obj("Level" + n)).ToArray();
+
+        var cameras = Enumerable.Range(1, 10).Select(n => Obj("Camera" + n)).ToArray();
+        foreach (var camera in cameras) camera.AddComponent<RCC_Camera>();
+        if (free)
+        {
+            var mode = Obj("testmode2").AddComponent<testmode2>();
+            mode.Cameras = cameras;
+            Button("cameraChange", hud, mode);
+        }
+        else
+        {
+            var mode = Obj("testmode1").AddComponent<testmode1>();
+            mode.Cameras1 = cameras;
+            Button("camChange", hud, mode);
+        }
+
+        // control_freez comes before endfreez, so the finish's freeze is the one that stays.
+        var bus = Zone("Bus", "newplayer");
+        bus.AddComponent<Rigidbody>();
+        bus.AddComponent<RCC_CarControllerV3>();
+        bus.AddComponent<control_freez>();
+        bus.AddComponent<endfreez>().Hud = hud;
+        var tank = bus.AddComponent<filling>();
+        tank.Levelfail = gm.GameOver;
+        tank.cooldown = fuel;
+        tank.coolingDown = true;
+        tank.waitTime = 60;
+        tank.Hud = hud;
+        if (free) bus.AddComponent<endfreezfreeTime>().Hud = hud;
+
+        Zone("Finish", "freez");
+        if (free) Zone("FreeFinish", "freezfreetime");
+        var exit = Zone("Exit").AddComponent<Finishgame>();
+        exit.Levelcomplete = gm.Levelcomplete;
+        exit.Hud = hud;
+        var dropOff = Zone("DropOff").AddComponent<shiftingfromcar>();
+        dropOff.Levelcomplete = gm.Levelcomplete;
+        dropOff.HUD = hud;
+        Zone("Station", "fillingpoint");
+        Zone("Stop", "stop");
+        BusStop<parking1>("BusStop1", "boy Girl");
+        BusStop<parking2>("BusStop2", "brownman_anim brownman_anim_2 blueman_anim");
+        BusStop<parking4>("BusStop4", "brownman_anim boy_anim daughter_anim mother");
+        var crash = Zone("Crash").AddComponent<Gameovercartrigger>();
+        crash.GameOver = gm.GameOver;
+        crash.Hud = hud;
+        crash.failreson = gm.failedtext;
+        var wall = Zone("Wall").AddComponent<Gameovercartrigger2level>();
+        wall.GameOver = gm.GameOver;
+        wall.Hud = hud;
+        wall.failreson = gm.failedtext;
+
+        var walker = Zone("Civilian");
+        walker.transform.position = new Vector3(10, 0, 0);
+        walker.AddComponent<Animation>();
+        typeof(civilian).GetField("ToVehicle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(walker.AddComponent<civilian>(), bus.transform);
+        walker.AddComponent<DestoryCivilian>().startfreez = Obj("StartFreez");
+        Zone("Passenger").AddComponent<Destorypassenger>();
+        Zone("Door", "destroyed");
+        Obj("Coin").AddComponent<Rotator>();
+        Obj("Terrain").AddComponent<EasyRoads3DTerrainID>().terrainid = "terrain";
+    }
+
+    /// <summary>A bus stop whose GameObject fields each get a child: the walking riders and ViewCam start hidden.</summary>
+    static void BusStop<T>(string name, string walking) where T : MonoBehaviour, new()
+    {
+        var stop = Zone(name);
+        var script = stop.AddComponent<T>();
+        foreach (var field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+            field.SetValue(script, Obj(field.Name, stop, field.Name != "ViewCam" && !walking.Split(' ').Contains(field.Name)));
     }
 }

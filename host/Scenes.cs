@@ -121,12 +121,14 @@ static class Scenes
         {
             var mode = Obj("testmode2").AddComponent<testmode2>();
             mode.Cameras = cameras;
+            mode.cam = cameras[0];
             Button("cameraChange", hud, mode);
         }
         else
         {
             var mode = Obj("testmode1").AddComponent<testmode1>();
             mode.Cameras1 = cameras;
+            mode.cam1 = cameras[0];
             Button("camChange", hud, mode);
         }
 

@@ -255,7 +255,7 @@ namespace UnityEngine
             Begin();
             time += Step * Time.timeScale;
             foreach (var (zone, other) in stays.ToList()) Touch(zone, other, "OnTriggerStay");
-            foreach (var b in Live().Where(b => b.enabled)) Send(b, "Update");
+            foreach (var b in Live().Where(b => b.enabled && b.started)) Send(b, "Update");
             foreach (var t in timers.Where(t => t.due <= time + 1e-6).ToList())
             {
                 timers.Remove(t);

@@ -259,7 +259,7 @@ namespace UnityEngine
             foreach (var t in timers.Where(t => t.due <= time + 1e-6).ToList())
             {
                 timers.Remove(t);
-                if (!t.owner.gameObject.Gone) t.action();
+                t.action();
             }
             keys.Clear();
             foreach (var o in doomed) o.destroyed = true;

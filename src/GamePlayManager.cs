@@ -191,8 +191,9 @@ public class GamePlayManager : MonoBehaviour {
 
         if (uiManager.selectedmode == 1)
         {
-            // Runs on every frame once time is below zero; only free mode clears timer.
-            if ((Timeleft < 0) && timer)
+            // Runs once when time drops below zero, and not once the level is over (Hud hidden);
+            // free mode clears timer.
+            if ((Timeleft < 0) && timer && checkTime && Hud.activeSelf)
             {
                 GameOver.SetActive(true);
                 AdsManager.Instance.levelfailedandcomplete();
@@ -212,12 +213,12 @@ public class GamePlayManager : MonoBehaviour {
         }
 
        
-        // A missing music key reads as 0, meaning sound on. Reapplied every frame, so it overrides
-        // AudioListener.pause set elsewhere.
+        // A missing music key reads as 0, meaning sound on. Sound is let on only while the level
+        // runs, so the pause, complete and fail handlers keep AudioListener.pause.
         if (PlayerPrefs.GetInt("music") == 0)
         {
             uiManager.IsmusicOn = true;
-            AudioListener.pause = false;
+            if (Hud.activeSelf && !GameOver.activeSelf) AudioListener.pause = false;
 
       
         }

@@ -42,6 +42,7 @@ public class LevelTests
         Assert.DoesNotContain("active GameOver\n", shows[0]);
         Assert.Contains("active GameOver\n", shows[1]);
         Assert.Contains("text GameOver/failedtext Timer is 0\n", shows[1]);
+        Assert.Equal(2, Regex.Matches(log, "ad shown: video").Count);
     }
 
     [Fact]
@@ -60,7 +61,9 @@ public class LevelTests
         Assert.Contains("pref levels 1\n", shows[0]);
         Assert.Contains("pref EarnCoins 200\n", shows[0]);
         Assert.Contains("active Levelcomplete\n", shows[1]);
-        Assert.Contains("active Levelcomplete\n", Last(In(Career, "key O")));
+        var keyed = Play(In(Career, "key O", "show", "wait 80", "show")).shows;
+        Assert.Contains("active Levelcomplete\n", keyed[0]);
+        Assert.DoesNotContain("active GameOver\n", keyed[1]);
     }
 
     [Fact]

@@ -31,8 +31,6 @@ public class civilian : MonoBehaviour {
         if (Vector3.Distance(transform.position, ToVehicle.transform.position) >= minimumdistance)
         {
 
-            Vector3 vectorToTargeting = (ToVehicle.transform.position - transform.position);
-
            transform.position = Vector3.MoveTowards(this.gameObject.transform.position, ToVehicle.gameObject.transform.position, Time.deltaTime * 1.5f);
 
             Quaternion lookAtTargeting = Quaternion.LookRotation(ToVehicle.transform.position - transform.position);
